@@ -97,8 +97,8 @@ namespace Hurdle_Turtle_2
         bool flagHiScores = false;
         bool flagCredits = false;
         bool flag8bit = false;
-        bool flagHowToPlay = false, flagHowToPlay2 = false, flagHowToPlay3 = false, flagHowToPlay4 = false;
-        bool flagHowToPlay5 = false;
+        bool flagHowToPlay = true, flagHowToPlay2 = true, flagHowToPlay3 = true, flagHowToPlay4 = true;
+        bool flagHowToPlay5 = true;
         bool flagPaused = false;
         bool flagMusicPlaying = false;
         bool flagMusicMenuPlaying = false;
