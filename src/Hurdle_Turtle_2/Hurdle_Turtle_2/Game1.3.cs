@@ -519,9 +519,6 @@ namespace Hurdle_Turtle_2
                                 score3 += scoreBonus3;
                                 checkHiscores(score3, player3Tag);
 
-                                if (score3 > hiscore3 && !flagKidsMode)
-                                hiscore3 = score3;
-
                                 if (countConsecutiveJumps3 < 5)
                                     countConsecutiveJumps3++;
                                 go.scoredFrom3 = true;
