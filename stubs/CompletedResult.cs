@@ -7,6 +7,8 @@ namespace Microsoft.Xna.Framework
 {
     sealed class CompletedResult : IAsyncResult
     {
+        readonly ManualResetEvent done = new ManualResetEvent(true);
+
         public CompletedResult(object value, AsyncCallback callback, object state)
         {
             Value = value;
@@ -16,7 +18,7 @@ namespace Microsoft.Xna.Framework
 
         public object Value { get; private set; }
         public object AsyncState { get; private set; }
-        public WaitHandle AsyncWaitHandle { get { return new ManualResetEvent(true); } }
+        public WaitHandle AsyncWaitHandle { get { return done; } }
         public bool CompletedSynchronously { get { return true; } }
         public bool IsCompleted { get { return true; } }
     }

@@ -55,7 +55,7 @@ namespace Microsoft.Xna.Framework.GamerServices
 
         public static SignedInGamerCollection SignedInGamers { get { return signedInGamers; } }
 
-        public string Gamertag { get; protected set; }
+        public string Gamertag { get; }
     }
 
     public sealed class SignedInGamer : Gamer
