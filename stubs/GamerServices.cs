@@ -17,16 +17,10 @@ namespace Microsoft.Xna.Framework.GamerServices
 
     public static class Guide
     {
-        static bool simulateTrialMode = true;
-
         /// <summary>XNA's switch for testing the trial: true (the trial) unless a test sets it.</summary>
-        public static bool SimulateTrialMode
-        {
-            get { return simulateTrialMode; }
-            set { simulateTrialMode = value; }
-        }
+        public static bool SimulateTrialMode { get; set; } = true;
 
-        public static bool IsTrialMode { get { return simulateTrialMode; } }
+        public static bool IsTrialMode { get { return SimulateTrialMode; } }
 
         public static bool IsVisible { get { return false; } }
 
@@ -51,22 +45,18 @@ namespace Microsoft.Xna.Framework.GamerServices
 
     public abstract class Gamer
     {
-        static readonly SignedInGamerCollection signedInGamers = new SignedInGamerCollection();
-
-        public static SignedInGamerCollection SignedInGamers { get { return signedInGamers; } }
+        public static SignedInGamerCollection SignedInGamers { get; } = new SignedInGamerCollection();
 
         public string Gamertag { get; }
     }
 
     public sealed class SignedInGamer : Gamer
     {
-        readonly GamerPresence presence = new GamerPresence();
-
         SignedInGamer() { }
 
         public bool IsSignedInToLive { get { return false; } }
 
-        public GamerPresence Presence { get { return presence; } }
+        public GamerPresence Presence { get; } = new GamerPresence();
     }
 
     public sealed class GamerPresence
