@@ -681,7 +681,7 @@ namespace Hurdle_Turtle_2
             }
 
             // Game over
-            if (((flag2Player == false) && (flagGameOver == true)) || ((flag2Player == true) && (flagGameOver == true) && (flagGameOver2 == true)) || ((flag3Player == true) && (flagGameOver == true) && (flagGameOver2 == true) && (flagGameOver3 == true)) || ((flag4Player == true) && (flagGameOver == true) && (flagGameOver2 == true) && (flagGameOver3 == true) && (flagGameOver4 == true)))
+            if (((flag2Player == false) && (flagGameOver == true)) || ((flag2Player == true) && (flag3Player == false) && (flagGameOver == true) && (flagGameOver2 == true)) || ((flag3Player == true) && (flag4Player == false) && (flagGameOver == true) && (flagGameOver2 == true) && (flagGameOver3 == true)) || ((flag4Player == true) && (flagGameOver == true) && (flagGameOver2 == true) && (flagGameOver3 == true) && (flagGameOver4 == true)))
             {
                 // Set presence.
                 foreach (SignedInGamer signedInGamer in Gamer.SignedInGamers)

@@ -987,7 +987,7 @@ namespace Hurdle_Turtle_2
 
 
 
-            if ((flag2Player && flagGameOver && flagGameOver2) || (!flag2Player && flagGameOver))
+            if ((flag2Player && !flag3Player && flagGameOver && flagGameOver2) || (flag3Player && !flag4Player && flagGameOver && flagGameOver2 && flagGameOver3) || (flag4Player && flagGameOver && flagGameOver2 && flagGameOver3 && flagGameOver4) || (!flag2Player && flagGameOver))
             {                                                                               // game over 
                 spriteBatch.Draw(gameover.sprite, gameover.position, null, Color.White, gameover.rotation, gameover.center, 1f, SpriteEffects.None, 0);
 
