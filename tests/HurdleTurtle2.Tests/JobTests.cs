@@ -351,6 +351,33 @@ namespace HurdleTurtle2.Tests
             yield return 5;
             Assert.False(g.Get<bool>("flagGameOver") || g.Get<bool>("flagGameOver3") || g.Get<bool>("flagGameOver4"));
             Assert.True(g.Get<bool>("flagGameplay"));
+
+            // Players one, two and three out: player four still runs and scores, and no game over screen comes.
+            g.Set("lives", 0);
+            Steps.Put(g, "Walls", Steps.Shadow(g).X, Steps.WallY[1]);
+            yield return g.UntilFlag("flagGameOver", 5);
+            yield return 5;
+            Assert.True(g.Get<bool>("flagGameplay"));
+            g.Set("lives3", 0);
+            yield return g.Until(() => !g.Get<bool>("flagInvinsible3"), 200, "player three open to a hit");
+            Steps.Put(g, "Walls", Steps.Shadow(g, 3).X, Steps.WallY[0]);
+            yield return g.UntilFlag("flagGameOver3", 5);
+            yield return g.Press(A, 3);
+            Steps.Put(g, "Hurdles", Steps.Shadow(g, 4).X, Steps.HurdleY[3]);
+            yield return g.Until(() => g.Get<int>("score4") > 100, 60, "player four's score");
+            yield return g.Capture();
+            Assert.True(g.Get<bool>("flagGameplay"));
+            Assert.NotEqual(new Color(0x60, 0, 0), g.Pixel(640, 360));
+
+            // Player four out too: the game over screen, then the map.
+            g.Set("lives4", 0);
+            yield return g.Until(() => !g.Get<bool>("flagJumping4") && !g.Get<bool>("flagFalling4"), 60, "landing");
+            Steps.Put(g, "Walls", Steps.Shadow(g, 4).X, Steps.WallY[3]);
+            yield return g.UntilFlag("flagGameOver4", 5);
+            yield return g.Capture();
+            Assert.False(g.Get<bool>("flagGameplay"));
+            AssertColor(g, 640, 360, 0x60, 0, 0);
+            yield return g.UntilFlag("flagLevelSelect", 400);
         }
 
         [Fact]
