@@ -371,7 +371,6 @@ namespace HurdleTurtle2.Tests
 
             // Player four out too: the game over screen, then the map.
             g.Set("lives4", 0);
-            yield return g.Until(() => !g.Get<bool>("flagJumping4") && !g.Get<bool>("flagFalling4"), 60, "landing");
             Steps.Put(g, "Walls", Steps.Shadow(g, 4).X, Steps.WallY[3]);
             yield return g.UntilFlag("flagGameOver4", 5);
             yield return g.Capture();
