@@ -248,7 +248,7 @@ namespace Hurdle_Turtle_2
                 previousGamePadState = currentState;
                 previousGamePadState2 = currentState2;
                 previousGamePadState3 = currentState3;
-                previousGamePadState4 = currentState2;
+                previousGamePadState4 = currentState4;
             }
 
             // Guide sign in
@@ -1421,22 +1421,22 @@ namespace Hurdle_Turtle_2
                     }
 
                     //Toggle level collide to end level animation and disable movement. The turtle slides around in the background as it runs through the level with the gameover animation.
-                    if ((flagGameOver == true) && (turtle.Position.Y > -500f))
+                    if ((flagGameOver == true) && (turtleSwim.Position.Y > -500f))
                     {
                         turtleSwim.Position.X -= 15;
                         turtleSwim.Position.Y -= 15;
                     }
-                    if ((flagGameOver2 == true) && (turtle2.Position.Y > -500f))
+                    if ((flagGameOver2 == true) && (turtle2Swim.Position.Y > -500f))
                     {
                         turtle2Swim.Position.X -= 15;
                         turtle2Swim.Position.Y -= 15;
                     }
-                    if ((flagGameOver3 == true) && (turtle3.Position.Y > -500f))
+                    if ((flagGameOver3 == true) && (turtle3Swim.Position.Y > -500f))
                     {
                         turtle3Swim.Position.X -= 15;
                         turtle3Swim.Position.Y -= 15;
                     }
-                    if ((flagGameOver4 == true) && (turtle4.Position.Y > -500f))
+                    if ((flagGameOver4 == true) && (turtle4Swim.Position.Y > -500f))
                     {
                         turtle4Swim.Position.X -= 15;
                         turtle4Swim.Position.Y -= 15;
