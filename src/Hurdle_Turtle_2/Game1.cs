@@ -423,7 +423,7 @@ namespace Hurdle_Turtle_2
             turtle3smack = new GameObject(Content.Load<Texture2D>(@"Sprites\Turtle3smack"));
 
             jumping3.Load(this.Content, @"Sprites\Jumping3", 10, 40);
-            jumping3.Position = turtle2.Position;
+            jumping3.Position = turtle3.Position;
 
             shadow3 = new GameObject(Content.Load<Texture2D>(@"Sprites\Shadow"));
             shadow3.position = turtle3.Position + new Vector2(32f, 32f);
@@ -439,7 +439,7 @@ namespace Hurdle_Turtle_2
             turtle4smack = new GameObject(Content.Load<Texture2D>(@"Sprites\Turtle4smack"));
 
             jumping4.Load(this.Content, @"Sprites\Jumping4", 10, 40);
-            jumping4.Position = turtle2.Position;
+            jumping4.Position = turtle4.Position;
 
             shadow4 = new GameObject(Content.Load<Texture2D>(@"Sprites\Shadow"));
             shadow4.position = turtle4.Position + new Vector2(32f, 32f);
