@@ -23,7 +23,7 @@ namespace Hurdle_Turtle_2
                 countMeter = (int)topMeter;
             }
             percentageDistance = (((float)distance / (float)targetDistance) * 100.00f);
-            distancePointer.Position.X = constDistancePointerStart.X + percentageDistance * (float)(distanceMeter.sprite.Width / 100);
+            distancePointer.Position.X = constDistancePointerStart.X + percentageDistance * ((float)distanceMeter.sprite.Width / 100);
             if (percentageDistance > 50 && percentageDistance < 55)
             {
                 flagBannerAnimHalfway = true;
@@ -183,7 +183,7 @@ namespace Hurdle_Turtle_2
                         counterSwim -= 1;
                         if (counterSwim < 0)
                         {
-                            counterSwim = 100;
+                            counterSwim = 200;
                             flagSwimScored = false;
                         }
                     }

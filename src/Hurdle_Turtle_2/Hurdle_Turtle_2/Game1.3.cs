@@ -113,7 +113,7 @@ namespace Hurdle_Turtle_2
 
                         if (counterJump < 0)
                         {
-                            counterJump = 100;
+                            counterJump = 200;
                             flagJumpScored = false;
                         }
                     }
