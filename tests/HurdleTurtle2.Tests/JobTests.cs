@@ -241,6 +241,15 @@ namespace HurdleTurtle2.Tests
             Assert.Equal(300, g.Get<int>("score"));
             Assert.Equal(511f, Steps.Turtle(g).Y);
 
+            // Once a score has hidden, the next one shows for 50 frames, as the other players' do.
+            yield return g.Until(() => !g.Get<bool>("flagJumpScored"), 100, "the score to hide");
+            yield return g.Press(A);
+            Steps.Put(g, "Hurdles", Steps.Shadow(g).X, Steps.HurdleY[2]);
+            yield return g.UntilFlag("flagJumpScored", 60);
+            int shown = 0;
+            yield return g.Until(() => ++shown > 0 && !g.Get<bool>("flagJumpScored"), 100, "the score to hide");
+            Assert.InRange(shown, 45, 55);
+
             // A wall costs a life once the turtle has slid away, then it is invincible for a while.
             Steps.Put(g, "Walls", Steps.Shadow(g).X, Steps.WallY[2]);
             yield return g.UntilFlag("flagsmack", 5);
@@ -276,7 +285,13 @@ namespace HurdleTurtle2.Tests
 
         static IEnumerable<int> Swimming(TestGame g)
         {
-            foreach (int f in Steps.ToMap(g)) yield return f;
+            Steps.SkipSplash(g);
+            yield return 5;
+            yield return g.Press(Start);
+            yield return g.Press(Start);
+            yield return g.Press(Start, 1);
+            yield return g.Press(A);
+            yield return g.UntilFlag("flagLevelSelect");
             g.Set("flagLevel4Unlocked", true);
             yield return g.Press(Right);
             foreach (int f in Steps.IntoLevel(g)) yield return f;
@@ -303,15 +318,30 @@ namespace HurdleTurtle2.Tests
             Steps.Put(g, "Rings", Steps.Turtle(g, "turtleSwim").X + 32, Steps.Turtle(g, "turtleSwim").Y + 32);
             yield return 2;
             Assert.Equal(100, g.Get<int>("score"));
+            // Once a score has hidden, the next ring's shows for 50 frames, as the other players' do.
+            yield return g.Until(() => !g.Get<bool>("flagSwimScored"), 100, "the score to hide");
+            Steps.Put(g, "Rings", Steps.Turtle(g, "turtleSwim").X + 32, Steps.Turtle(g, "turtleSwim").Y + 32);
+            int shown = 0;
+            yield return g.Until(() => ++shown > 1 && !g.Get<bool>("flagSwimScored"), 100, "the next score to show and hide");
+            Assert.InRange(shown, 45, 55);
 
             g.Get<AnimatedTexture[]>("Fish")[0].Position = Steps.Turtle(g, "turtleSwim");
             yield return g.UntilFlag("flagsmack", 5);
             yield return g.UntilFlag("flagInvinsible", 200);
             Assert.Equal(2, g.Get<int>("lives"));
+
+            // Player one out while player two swims on: the turtle slides off at the top and stops there.
+            g.Set("lives", 0);
+            yield return g.Until(() => !g.Get<bool>("flagInvinsible"), 200, "player one open to a bite");
+            g.Get<AnimatedTexture[]>("Fish")[0].Position = Steps.Turtle(g, "turtleSwim");
+            yield return g.UntilFlag("flagGameOver", 5);
+            yield return 100;
+            Assert.True(g.Get<bool>("flagGameplay"));
+            Assert.InRange(Steps.Turtle(g, "turtleSwim").Y, -515f, -500f);
         }
 
         [Fact]
-        public void Swimming_level_keeps_within_bounds_jumps_at_the_surface_scores_rings_and_fish_bite() { Test.Play(Swimming); }
+        public void Swimming_level_keeps_within_bounds_jumps_at_the_surface_scores_rings_and_fish_bite() { Test.Play(Swimming, pads: 2); }
 
         static IEnumerable<int> FourPlayers(TestGame g)
         {
