@@ -20,9 +20,9 @@ namespace Hurdle_Turtle_2
             if (countMeter == 0)
             {
                 distance += 1;
-                countMeter = (int)topMeter;
+                countMeter = topMeter;
             }
-            percentageDistance = (((float)distance / (float)targetDistance) * 100.00f);
+            percentageDistance = ((distance / targetDistance) * 100.00f);
             distancePointer.Position.X = constDistancePointerStart.X + percentageDistance * ((float)distanceMeter.sprite.Width / 100);
             if (percentageDistance > 50 && percentageDistance < 55)
             {
@@ -126,8 +126,6 @@ namespace Hurdle_Turtle_2
 
         private void checkCollisionsSwim()
         {
-            bool isRunning = true;
-
             if (!flagInvinsible && !flagsmack && !flagtrip)
             {
                 Rectangle rect1 = new Rectangle((int)turtleSwim.Position.X + collisionTurtle.sprite.Width / 8, (int)turtleSwim.Position.Y + (collisionTurtle.sprite.Height) / 8, (collisionTurtle.sprite.Width) / 4, (collisionTurtle.sprite.Height) / 4);
@@ -195,7 +193,7 @@ namespace Hurdle_Turtle_2
 
                     if (!fish.large)
                         rect2 = new Rectangle((int)fish.Position.X + collisionFish.sprite.Width / 4, (int)fish.Position.Y + (collisionFish.sprite.Height) / 4, (collisionFish.sprite.Width) / 2, (collisionFish.sprite.Height) / 2);
-                    else if (fish.large == isRunning)
+                    else if (fish.large)
                         rect2 = new Rectangle((int)fish.Position.X + collisionFish.sprite.Width / 2, (int)fish.Position.Y + (20), (collisionFish.sprite.Width), (collisionFish.sprite.Height) * 2 - 20);
 
                     if (rect1.Intersects(rect2))
@@ -302,7 +300,7 @@ namespace Hurdle_Turtle_2
 
                         if (!fish.large)
                             rect2 = new Rectangle((int)fish.Position.X + collisionFish.sprite.Width / 4, (int)fish.Position.Y + (collisionFish.sprite.Height) / 4, (collisionFish.sprite.Width) / 2, (collisionFish.sprite.Height) / 2);
-                        else if (fish.large == isRunning)
+                        else if (fish.large)
                             rect2 = new Rectangle((int)fish.Position.X + collisionFish.sprite.Width / 2, (int)fish.Position.Y + (collisionFish.sprite.Height) / 2, (collisionFish.sprite.Width), (collisionFish.sprite.Height));
 
                         if (rect1.Intersects(rect2))
@@ -409,7 +407,7 @@ namespace Hurdle_Turtle_2
 
                         if (!fish.large)
                             rect2 = new Rectangle((int)fish.Position.X + collisionFish.sprite.Width / 4, (int)fish.Position.Y + (collisionFish.sprite.Height) / 4, (collisionFish.sprite.Width) / 2, (collisionFish.sprite.Height) / 2);
-                        else if (fish.large == isRunning)
+                        else if (fish.large)
                             rect2 = new Rectangle((int)fish.Position.X + collisionFish.sprite.Width / 2, (int)fish.Position.Y + (collisionFish.sprite.Height) / 2, (collisionFish.sprite.Width), (collisionFish.sprite.Height));
 
                         if (rect1.Intersects(rect2))
@@ -516,7 +514,7 @@ namespace Hurdle_Turtle_2
 
                         if (!fish.large)
                             rect2 = new Rectangle((int)fish.Position.X + collisionFish.sprite.Width / 4, (int)fish.Position.Y + (collisionFish.sprite.Height) / 4, (collisionFish.sprite.Width) / 2, (collisionFish.sprite.Height) / 2);
-                        else if (fish.large == isRunning)
+                        else if (fish.large)
                             rect2 = new Rectangle((int)fish.Position.X + collisionFish.sprite.Width / 2, (int)fish.Position.Y + (collisionFish.sprite.Height) / 2, (collisionFish.sprite.Width), (collisionFish.sprite.Height));
 
                         if (rect1.Intersects(rect2))

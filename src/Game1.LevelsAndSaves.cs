@@ -321,7 +321,7 @@ namespace Hurdle_Turtle_2
 
         void ResetEverything()
         {
-            countTransition = posTopSwimmingBoundary;
+            countTransition = 300;
             countBannerAnimHalfway = 200;
             flagBannerAnimHalfway = false;
             flagGameOver = false;

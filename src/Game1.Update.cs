@@ -55,7 +55,7 @@ namespace Hurdle_Turtle_2
                         }
                         countTransition = countTransition - 1;
                             if(countTransition == 0){
-                            countTransition = posTopSwimmingBoundary;
+                            countTransition = 300;
                             countSplashAlpha = 0;
 
                             // Pair up storage device
@@ -81,7 +81,7 @@ namespace Hurdle_Turtle_2
                 }
                 countTransition = countTransition - 1;
                     if(countTransition == 0){
-                    countTransition = posTopSwimmingBoundary;
+                    countTransition = 300;
                     countSplashAlpha = 0;
 
                     flagSplashTaldaria = false;
@@ -99,7 +99,7 @@ namespace Hurdle_Turtle_2
                 }
                 countTransition = countTransition - 1;
                     if(countTransition == 0){
-                    countTransition = posTopSwimmingBoundary;
+                    countTransition = 300;
                     countSplashAlpha = 0;
 
                     flagSplash3rdAnniversary = false;
