@@ -446,22 +446,22 @@ namespace Hurdle_Turtle_2
                             switch (lane1)
                             {                                
                                 case 1:
-                                    TopWalls[countTopWall].position = new Vector2(1350, 416);
+                                    TopWalls[countTopWall].position = new Vector2(1350, coordLane1YWall);
                                     countTopWall += 1;
                                     if (countTopWall > 3) countTopWall = 0;
                                     break;
                                 case 2:
-                                    TopWalls[countTopWall].position = new Vector2(1350, 471);
+                                    TopWalls[countTopWall].position = new Vector2(1350, coordLane2YWall);
                                     countTopWall += 1;
                                     if (countTopWall > 3) countTopWall = 0;
                                     break;
                                 case 3:
-                                    TopWalls[countTopWall].position = new Vector2(1350, 530);
+                                    TopWalls[countTopWall].position = new Vector2(1350, coordLane3YWall);
                                     countTopWall += 1;
                                     if (countTopWall > 3) countTopWall = 0;
                                     break;
                                 case 4:
-                                    TopWalls[countTopWall].position = new Vector2(1350, 588);
+                                    TopWalls[countTopWall].position = new Vector2(1350, coordLane4YWall);
                                     countTopWall += 1;
                                     if (countTopWall > 3) countTopWall = 0;
                                     break;
@@ -481,22 +481,22 @@ namespace Hurdle_Turtle_2
                             switch (lane2)
                             {
                                 case 1:
-                                    Walls[countWall].position = new Vector2(1350, 416);
+                                    Walls[countWall].position = new Vector2(1350, coordLane1YWall);
                                     countWall += 1;
                                     if (countWall > 3) countWall = 0;
                                     break;
                                 case 2:
-                                    Walls[countWall].position = new Vector2(1350, 471);
+                                    Walls[countWall].position = new Vector2(1350, coordLane2YWall);
                                     countWall += 1;
                                     if (countWall > 3) countWall = 0;
                                     break;
                                 case 3:
-                                    Walls[countWall].position = new Vector2(1350, 530);
+                                    Walls[countWall].position = new Vector2(1350, coordLane3YWall);
                                     countWall += 1;
                                     if (countWall > 3) countWall = 0;
                                     break;
                                 case 4:
-                                    Walls[countWall].position = new Vector2(1350, 588);
+                                    Walls[countWall].position = new Vector2(1350, coordLane4YWall);
                                     countWall += 1;
                                     if (countWall > 3) countWall = 0;
                                     break;
@@ -519,23 +519,23 @@ namespace Hurdle_Turtle_2
                             switch (lane3)
                             {
                                 case 1:
-                                    Hurdles[countHurdle].position = new Vector2(1350, 430);
+                                    Hurdles[countHurdle].position = new Vector2(1350, coordLane1YHurdle);
                                     countHurdle += 1;
                                     if (countHurdle > 3) countHurdle = 0;
                                     break;
                                 case 2:
-                                    Hurdles[countHurdle].position = new Vector2(1350, 488);
+                                    Hurdles[countHurdle].position = new Vector2(1350, coordLane2YHurdle);
                                     if (Hurdles[countHurdle].large == true) Hurdles[countHurdle].position.Y += 10;
                                     countHurdle += 1;
                                     if (countHurdle > 3) countHurdle = 0;
                                     break;
                                 case 3:
-                                    Hurdles[countHurdle].position = new Vector2(1350, 542);
+                                    Hurdles[countHurdle].position = new Vector2(1350, coordLane3YHurdle);
                                     countHurdle += 1;
                                     if (countHurdle > 3) countHurdle = 0;
                                     break;
                                 case 4:
-                                    Hurdles[countHurdle].position = new Vector2(1350, 604);
+                                    Hurdles[countHurdle].position = new Vector2(1350, coordLane4YHurdle);
                                     countHurdle += 1;
                                     if (countHurdle > 3) countHurdle = 0;
                                     break;
@@ -571,7 +571,7 @@ namespace Hurdle_Turtle_2
                             if (levelSwimming == 1) Fish[countFish].large = System.Convert.ToBoolean(rand.Next(0, 2));
                             if (levelSwimming == 2) Fish[countFish].large = false;
                             Fish[countFish].Position = new Vector2(1350, rand.Next(posTopSwimmingBoundary, 600));
-                            if (Fish[countFish].large && Fish[countFish].Position.Y < 451) Fish[countFish].Position.Y = 300;
+                            if (Fish[countFish].large && Fish[countFish].Position.Y < 451) Fish[countFish].Position.Y = posTopSwimmingBoundary;
                             countFish += 1;
                             if (countFish > 3) countFish = 0;                           
                             break;
@@ -724,7 +724,7 @@ namespace Hurdle_Turtle_2
                         if (Fish[i].Position.Y > 0)
                         {
                             Fish[i].Position.Y -= 3;
-                            if (Fish[i].Position.Y <= 300) Fish[i].swimdirection = false;
+                            if (Fish[i].Position.Y <= posTopSwimmingBoundary) Fish[i].swimdirection = false;
                         }
                     }
                 }

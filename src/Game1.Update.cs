@@ -963,16 +963,16 @@ namespace Hurdle_Turtle_2
                         switch (countLane)
                         {
                             case 1:
-                                turtle.Position.Y = 400f;
+                                turtle.Position.Y = coordLane1Y;
                                 break;
                             case 2:
-                                turtle.Position.Y = 456f;
+                                turtle.Position.Y = coordLane2Y;
                                 break;
                             case 3:
-                                turtle.Position.Y = 511f;
+                                turtle.Position.Y = coordLane3Y;
                                 break;
                             case 4:
-                                turtle.Position.Y = 566f;
+                                turtle.Position.Y = coordLane4Y;
                                 break;
                         }
                         shadow.position = turtle.Position + new Vector2(32f, 32f);
@@ -1046,16 +1046,16 @@ namespace Hurdle_Turtle_2
                         switch (countLane2)
                         {
                             case 1:
-                                turtle2.Position.Y = 400f;
+                                turtle2.Position.Y = coordLane1Y;
                                 break;
                             case 2:
-                                turtle2.Position.Y = 456f;
+                                turtle2.Position.Y = coordLane2Y;
                                 break;
                             case 3:
-                                turtle2.Position.Y = 511f;
+                                turtle2.Position.Y = coordLane3Y;
                                 break;
                             case 4:
-                                turtle2.Position.Y = 566f;
+                                turtle2.Position.Y = coordLane4Y;
                                 break;
                         }
                         shadow2.position = turtle2.Position + new Vector2(32f, 32f);
@@ -1128,16 +1128,16 @@ namespace Hurdle_Turtle_2
                         switch (countLane3)
                         {
                             case 1:
-                                turtle3.Position.Y = 400f;
+                                turtle3.Position.Y = coordLane1Y;
                                 break;
                             case 2:
-                                turtle3.Position.Y = 456f;
+                                turtle3.Position.Y = coordLane2Y;
                                 break;
                             case 3:
-                                turtle3.Position.Y = 511f;
+                                turtle3.Position.Y = coordLane3Y;
                                 break;
                             case 4:
-                                turtle3.Position.Y = 566f;
+                                turtle3.Position.Y = coordLane4Y;
                                 break;
                         }
                         shadow3.position = turtle3.Position + new Vector2(32f, 32f);
@@ -1211,16 +1211,16 @@ namespace Hurdle_Turtle_2
                         switch (countLane4)
                         {
                             case 1:
-                                turtle4.Position.Y = 400f;
+                                turtle4.Position.Y = coordLane1Y;
                                 break;
                             case 2:
-                                turtle4.Position.Y = 456f;
+                                turtle4.Position.Y = coordLane2Y;
                                 break;
                             case 3:
-                                turtle4.Position.Y = 511f;
+                                turtle4.Position.Y = coordLane3Y;
                                 break;
                             case 4:
-                                turtle4.Position.Y = 566f;
+                                turtle4.Position.Y = coordLane4Y;
                                 break;
                         }
                         shadow4.position = turtle4.Position + new Vector2(32f, 32f);
@@ -1463,7 +1463,7 @@ namespace Hurdle_Turtle_2
                         // Swim up.
                         if (!((flagJumping == true) || (flagFalling == true)))
                         {
-                            if (((currentState.DPad.Up == ButtonState.Pressed) && (turtleSwim.Position.Y > 300f)) || ((currentState.ThumbSticks.Left.Y > 0) && (turtleSwim.Position.Y > 300f)))
+                            if (((currentState.DPad.Up == ButtonState.Pressed) && (turtleSwim.Position.Y > posTopSwimmingBoundary)) || ((currentState.ThumbSticks.Left.Y > 0) && (turtleSwim.Position.Y > posTopSwimmingBoundary)))
                             {
                                 turtleSwim.Position.Y = turtleSwim.Position.Y - 6;
                                 shadow.position.Y = shadow.position.Y - 6;
@@ -1536,7 +1536,7 @@ namespace Hurdle_Turtle_2
                         // Swim up.
                         if (!((flagJumping2 == true) || (flagFalling2 == true)))
                         {
-                            if (((currentState2.DPad.Up == ButtonState.Pressed) && (turtle2Swim.Position.Y > 300f)) || ((currentState2.ThumbSticks.Left.Y > 0) && (turtle2Swim.Position.Y > 300f)))
+                            if (((currentState2.DPad.Up == ButtonState.Pressed) && (turtle2Swim.Position.Y > posTopSwimmingBoundary)) || ((currentState2.ThumbSticks.Left.Y > 0) && (turtle2Swim.Position.Y > posTopSwimmingBoundary)))
                             {
                                 turtle2Swim.Position.Y = turtle2Swim.Position.Y - 6;
                                 shadow2.position.Y = shadow2.position.Y - 6;
@@ -1608,7 +1608,7 @@ namespace Hurdle_Turtle_2
                         // Swim up.
                         if (!((flagJumping3 == true) || (flagFalling3 == true)))
                         {
-                            if (((currentState3.DPad.Up == ButtonState.Pressed) && (turtle3Swim.Position.Y > 300f)) || ((currentState3.ThumbSticks.Left.Y > 0) && (turtle3Swim.Position.Y > 300f)))
+                            if (((currentState3.DPad.Up == ButtonState.Pressed) && (turtle3Swim.Position.Y > posTopSwimmingBoundary)) || ((currentState3.ThumbSticks.Left.Y > 0) && (turtle3Swim.Position.Y > posTopSwimmingBoundary)))
                             {
                                 turtle3Swim.Position.Y = turtle3Swim.Position.Y - 6;
                                 shadow3.position.Y = shadow3.position.Y - 6;
@@ -1681,7 +1681,7 @@ namespace Hurdle_Turtle_2
                         // Swim up.
                         if (!((flagJumping4 == true) || (flagFalling4 == true)))
                         {
-                            if (((currentState4.DPad.Up == ButtonState.Pressed) && (turtle4Swim.Position.Y > 300f)) || ((currentState4.ThumbSticks.Left.Y > 0) && (turtle4Swim.Position.Y > 300f)))
+                            if (((currentState4.DPad.Up == ButtonState.Pressed) && (turtle4Swim.Position.Y > posTopSwimmingBoundary)) || ((currentState4.ThumbSticks.Left.Y > 0) && (turtle4Swim.Position.Y > posTopSwimmingBoundary)))
                             {
                                 turtle4Swim.Position.Y = turtle4Swim.Position.Y - 6;
                                 shadow4.position.Y = shadow4.position.Y - 6;
